@@ -81,12 +81,12 @@ namespace Ixtedex.SyveNix.Gun.Host
         {
             if (e.PropertyName != nameof(Application.MainPage)) return;
             Shell shell = Shell;
+            void CreateCurrentPage() => ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
             shell.PropertyChanged += (_, args) =>
             {
-                if (args.PropertyName == nameof(Shell.CurrentState))
-                    ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+                if (args.PropertyName == nameof(Shell.CurrentState)) CreateCurrentPage();
             };
-            ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            CreateCurrentPage();
         }
 
         static void Menu(string title)
