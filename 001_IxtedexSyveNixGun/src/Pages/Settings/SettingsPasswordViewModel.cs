@@ -93,9 +93,12 @@ namespace Ixtedex.SyveNix.Gun.Pages.Settings
 
                 Models.Common.Settings.Instance.Language = SelectedLanguage;
                 // A null selection falls back to French for both the resource manager and the
-                // thread culture.
-                LocalizationResourceManager.Current.CurrentCulture = SelectedLanguage?.Value ?? new CultureInfo("fr");
-                Thread.CurrentThread.CurrentCulture = SelectedLanguage?.Value ?? new CultureInfo("fr");
+                // main thread's culture.
+                await MainThread.InvokeOnMainThreadAsync(() =>
+                {
+                    LocalizationResourceManager.Current.CurrentCulture = SelectedLanguage?.Value ?? new CultureInfo("fr");
+                    Thread.CurrentThread.CurrentCulture = SelectedLanguage?.Value ?? new CultureInfo("fr");
+                });
 
                 await Toast.SendMessage(resources.GetValue("SettingsSaved"));
                 // A new AppShell rebuilds the pages so their text is read again in the new
