@@ -1,9 +1,4 @@
 using Ixtedex.SyveNix.Gun.Helpers.Tools;
-using System.Net.Http;
-using Ixtedex.SyveNix.Gun.Helpers.Converters;
-using Ixtedex.SyveNix.Gun.Pages.ResourceDictionaries;
-using Xamarin.CommunityToolkit.Behaviors;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,5 +1,4 @@
 using Ixtedex.SyveNix.Gun.Helpers.Tools;
-using Ixtedex.SyveNix.Gun.Models.Common;
 using Ixtedex.SyveNix.Gun.Models.Localization;
 using Ixtedex.SyveNix.Gun.Pages.Apps;
 using Ixtedex.SyveNix.Gun.Pages.BaseViewModels;

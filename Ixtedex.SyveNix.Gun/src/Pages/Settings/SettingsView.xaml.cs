@@ -1,4 +1,3 @@
-using Ixtedex.SyveNix.Gun.Pages.ResourceDictionaries;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Ixtedex.SyveNix.Gun.Helpers.Tools;
-using Ixtedex.SyveNix.Gun.Models.Common;
 using Ixtedex.SyveNix.Gun.Pages.Apps;
 using Ixtedex.SyveNix.Gun.Pages.BaseViewModels;
 using Xamarin.CommunityToolkit.Helpers;
